@@ -239,8 +239,8 @@ public class FPSInputController : MonoBehaviour
                 }
             }
 
-            // Dragging in the left-half zone aims, and holding in that zone moves.
-            Vector2 axisMove = touchMove.OnDragDirection(true);
+            // Dragging in the right-half zone aims, and holding in the left-half zone moves.
+            Vector2 axisMove = touchAim.OnDragDirection(true);
             
             FPSmotor.Aim(axisMove);
             Vector2 axisTouchMove = touchMove.OnTouchDirection(false);
@@ -339,6 +339,7 @@ public class FPSInputController : MonoBehaviour
         // timeconverting shows "00:01" again.
         if (timstring == "00:00")
         {
+            LevelFail.TimeUp = true;
             LevelFail.mee.Level_Fail();
         }
     }

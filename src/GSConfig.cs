@@ -50,45 +50,45 @@ public class GSConfig : MonoBehaviour {
     		
      if(SelectLevel.LevelNum >=1)
     {
-    
+        Social.ReportProgress (ACH_1, 100.0, (bool success) => {});
     }
      if(SelectLevel.LevelNum >=2)
     {
-    
+        Social.ReportProgress (ACH_2, 100.0, (bool success) => {});
     }
      if(SelectLevel.LevelNum >=3)
     {
-    
+        Social.ReportProgress (ACH_3, 100.0, (bool success) => {});
     }
     if(SelectLevel.LevelNum >=4)
     {
-    
+        Social.ReportProgress (ACH_4, 100.0, (bool success) => {});
     }
     if(SelectLevel.LevelNum >=5)
     {
-    
+        Social.ReportProgress (ACH_5, 100.0, (bool success) => {});
     }
     if(SelectLevel.LevelNum >=6)
     {
-    
+        Social.ReportProgress (ACH_6, 100.0, (bool success) => {});
     }
     
     if(SelectLevel.LevelNum >=7)
     {
-    
+        Social.ReportProgress (ACH_7, 100.0, (bool success) => {});
     }
     
     if(SelectLevel.LevelNum >=8)
     {
-    
+        Social.ReportProgress (ACH_8, 100.0, (bool success) => {});
     }
     if(SelectLevel.LevelNum >=9)
     {
-    
+        Social.ReportProgress (ACH_9, 100.0, (bool success) => {});
     }
      if(SelectLevel.LevelNum >=10)
     {
-    
+        Social.ReportProgress (ACH_10, 100.0, (bool success) => {});
     }
     
     

@@ -41,6 +41,7 @@ public class LevelComplete : MonoBehaviour {
 	Menu.frommenu = false;
 	Hit_Body.zombieCount = 1;
 	DinoTarget.dinokilled =0;
+		Menu.LevelScore = TargetLevelScore[(SelectLevel.LevelNum) - 1 ];
         if (SelectLevel.LevelNum >= PlayerPrefs.GetInt (gameEnum.LevelsUnlocked)) {
             SelectLevel.LevelNum++;
             PlayerPrefs.SetInt (gameEnum.LevelsUnlocked, SelectLevel.LevelNum);
@@ -59,8 +60,6 @@ public class LevelComplete : MonoBehaviour {
 		TotCoinsimg = GUIUtils.FindAndFit("TotCoinsimg");
 		More_BT = GUIUtils.FindAndFit("More_BT");
 		StartCoroutine(wait());
-
-		Menu.LevelScore = TargetLevelScore[(SelectLevel.LevelNum) - 1 ];
 
 		Menu.TimeScore =Random.Range(100, 500);
 		Menu.HeadScore = Menu.HeadScore;
@@ -89,6 +88,7 @@ public class LevelComplete : MonoBehaviour {
 	
 	void  delaySubmitScore ()
 	{
+		Social.ReportScore (Menu.TotalScore, GSConfig.LB_1, (bool success) => {});
 	}
 	void  MovementControl (Vector2 position) 
     {
@@ -133,11 +133,13 @@ public class LevelComplete : MonoBehaviour {
 				
                if(Lb.GetScreenRect().Contains(position) && Lb.gameObject.activeInHierarchy) 
 				{
+					Social.ShowLeaderboardUI ();
                 }
 				
 				
                if(Ach.GetScreenRect().Contains(position)&& Ach.gameObject.activeInHierarchy) 
 				{
+					Social.ShowAchievementsUI ();
                 }
 				
 				

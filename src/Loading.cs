@@ -10,6 +10,8 @@ public class Loading : MonoBehaviour {
 	private float angle = 10;
 
 	void Start () {
+		float size = Screen.height / 4;
+		wheelPosition = new Rect ((Screen.width - size) / 2, (Screen.height - size) / 2, size, size);
 	}
 	 
 	void Update () {

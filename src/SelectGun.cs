@@ -52,6 +52,7 @@ public class SelectGun : MonoBehaviour
 	// Use this for initialization
 	void Start () {
 		Menu.frommenu=false;
+		clickCount=0;
 		guiStyle.fontSize=(Screen.width/30);
 
 		store=GUIUtils.FindAndFit("store");
