@@ -13,10 +13,10 @@ public class FPSController : MonoBehaviour
 		ground = transform.position.y;
 	}
 
-	/// <summary>Turns the view as far as a drag of that many pixels moves across the main camera's view.</summary>
+	/// <summary>Turns the view so that what lay a drag's length from the centre of the screen comes to the centre.</summary>
 	public void Aim(Vector2 delta)
 	{
-		float degreesPerPixel = Camera.main ? Camera.main.fieldOfView / Screen.height : 0;
+		float degreesPerPixel = Camera.main ? System.MathF.Tan(Camera.main.fieldOfView * Mathf.Deg2Rad / 2) * 2 / Screen.height * Mathf.Rad2Deg : 0;
 		yaw += delta.x * degreesPerPixel;
 		pitch -= delta.y * degreesPerPixel;
 		transform.rotation = Quaternion.Euler(pitch, yaw, 0);
