@@ -155,10 +155,10 @@ public static class Scenes
 		fail.levelfailsound = new AudioClip { name = "levelfail" };
 		fail.Ambiencemix = new AudioClip { name = "ambience" };
 
-		var player = Obj("PlayerN", null, 0, 1.6f, 0);
+		var player = Obj("PlayerN");
 		player.AddComponent<FPSInputController>();
 		var gun = player.AddComponent<GunHanddle>();
-		var view = Cam("Main Camera", player.transform, 0, 0, 0, "MainCamera");
+		var view = Cam("Main Camera", player.transform, 0, 1.6f, 0, "MainCamera");
 		view.gameObject.AddComponent<CameraShakeExample>();
 		var gunView = Cam("GunView", view.transform, 0, 0, 0);
 		gun.Guns = new GameObject[5];

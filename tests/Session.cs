@@ -10,6 +10,10 @@ public sealed class Session
 {
 	static readonly StringWriter output = new StringWriter();
 	public readonly string File;
+	readonly int start;
+
+	/// <summary>All that the game printed since this start.</summary>
+	public string Printed => output.ToString().Substring(start);
 
 	public Session(string prefs = "", string file = null)
 	{
@@ -20,6 +24,7 @@ public sealed class Session
 		SelectGun.UnlockGuns = new[] { true, false, false, false, false };
 		mute.mute1 = false;
 		Console.SetOut(output);
+		start = output.GetStringBuilder().Length;
 		Host.Start();
 	}
 
@@ -27,7 +32,7 @@ public sealed class Session
 	public string Run(params string[] commands)
 	{
 		int from = output.GetStringBuilder().Length;
-		foreach (var command in commands)
+		foreach (var command in string.Join("\n", commands).Split("\n"))
 			Host.Run(command);
 		return output.ToString().Substring(from);
 	}
@@ -49,13 +54,13 @@ public sealed class Session
 
 	public static GameObject Find(string name) => GameObject.Find(name);
 
-	/// <summary>Where the main camera sees the named object's collider.</summary>
-	public static string ScreenOf(string name, string child = null)
+	/// <summary>A drag in the right half that turns the main camera to the named object's collider.</summary>
+	public static string Aim(string name, string child = null)
 	{
 		var t = Find(name).transform;
 		if (child != null)
 			t = t.Find(child);
 		var p = Camera.main.WorldToScreenPoint(t.position + t.GetComponent<BoxCollider>().center);
-		return $"{p.x:F0} {p.y:F0}";
+		return $"drag 960 360 {p.x + 320:F0} {p.y:F0}";
 	}
 }
