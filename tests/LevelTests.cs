@@ -81,12 +81,17 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void ShootingTheDeerFailsTheLevel()
+	public void TheDeerReactsToHealthAndShootingItFailsTheLevel()
 	{
 		var game = new Session("LevelsUnlocked=10").Enter(5).Ready();
 		var shown = game.Run("touch ShootingBtn", "wait 3", "show");
 		Assert.DoesNotContain("\nSTAG at", shown);
 		Assert.Contains("level fail", shown);
+
+		game = new Session("LevelsUnlocked=10").Enter(9).Ready();
+		Assert.Contains("Deer at (0.0, 0.0, 80.0) plays Hit", game.Run("wait 2.5", "show"));
+		Assert.Contains("Deer at (0.0, 0.0, 80.0) plays Die", game.Run("wait 1.5", "show"));
+		Assert.Contains("level fail", game.Run("wait 2.5"));
 	}
 
 	[Fact]

@@ -23,6 +23,7 @@ public sealed class Session
 		Environment.SetEnvironmentVariable("PLAYERPREFS", File);
 		SelectGun.UnlockGuns = new[] { true, false, false, false, false };
 		mute.mute1 = false;
+		Menu.TotalScore = 0;
 		Console.SetOut(output);
 		start = output.GetStringBuilder().Length;
 		Host.Start();
