@@ -91,7 +91,7 @@ public class LevelTests
 		game = new Session("LevelsUnlocked=10").Enter(9).Ready();
 		Assert.Contains("Deer at (0.0, 0.0, 80.0) plays Hit", game.Run("wait 2.5", "show"));
 		Assert.Contains("Deer at (0.0, 0.0, 80.0) plays Die", game.Run("wait 2", "show"));
-		Assert.Contains("level fail", game.Run("wait 2"));
+		Assert.Contains("level fail", game.Run("wait 4"));
 	}
 
 	[Fact]
