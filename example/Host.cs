@@ -109,6 +109,8 @@ public static class Host
 				line += $" text \"{text.text}\"";
 			else
 				line += " at " + g.transform.position;
+			if (g.GetComponent<BoxCollider>() is BoxCollider box && Camera.main?.WorldToScreenPoint(g.transform.position + box.center) is Vector3 seen && seen.z > 0)
+				line += $" seen at {seen.x:F0} {seen.y:F0}";
 			if (g.camera is Camera c && c.enabled)
 				line += $" fov {c.fieldOfView:0.#}";
 			if (g.animation?.playing != null)

@@ -52,15 +52,18 @@ public class LevelTests
 		float z = dino.transform.position.z;
 		game.Run("wait 0.5");
 		Assert.Equal(z - 2.5f, dino.transform.position.z, 1);
+		game.Run("touch ShootingBtn", "wait 0.3");
+		z = dino.transform.position.z;
+		Assert.Equal("Hit", dino.animation.playing);
+		game.Run("wait 0.5");
+		Assert.Equal(z, dino.transform.position.z);
+		game.Run("wait 0.7");
+		Assert.Equal("Run", dino.animation.playing);
 		var shown = game.Run("touch ShootingBtn", "wait 0.3", "show");
-		Assert.Contains("Dino1 at (0.0, 0.0, 46.0) plays Hit", shown);
-		Assert.Contains("Dino1 at (0.0, 0.0, 46.0) plays Hit", game.Run("wait 0.5", "show"));
-		Assert.Contains("plays Run", game.Run("wait 0.7", "show"));
-		shown = game.Run("touch ShootingBtn", "wait 0.3", "show");
 		Assert.DoesNotContain("\nDino1 at", shown);
 		Assert.Contains("Dino1Dead(Clone) at", shown);
 		Assert.Contains("timeScale 0.6", shown);
-		Assert.Contains("\nBcam at", shown);
+		Assert.True(Session.Find("Bcam").camera.enabled);
 		Assert.Equal(1, DinoTarget.dinokilled);
 	}
 
@@ -89,8 +92,11 @@ public class LevelTests
 		Assert.Contains("level fail", shown);
 
 		game = new Session("LevelsUnlocked=10").Enter(9).Ready();
-		Assert.Contains("Deer at (0.0, 0.0, 80.0) plays Hit", game.Run("wait 2.5", "show"));
-		Assert.Contains("Deer at (0.0, 0.0, 80.0) plays Die", game.Run("wait 2", "show"));
+		var deer = Session.Find("Deer").animation;
+		game.Run("wait 2.5");
+		Assert.Equal("Hit", deer.playing);
+		game.Run("wait 2");
+		Assert.Equal("Die", deer.playing);
 		Assert.Contains("level fail", game.Run("wait 4"));
 	}
 
