@@ -41,7 +41,7 @@ public class LevelComplete : MonoBehaviour {
 	Menu.frommenu = false;
 	Hit_Body.zombieCount = 1;
 	DinoTarget.dinokilled =0;
-		Menu.LevelScore = TargetLevelScore[(SelectLevel.LevelNum) - 1 ];
+	Menu.LevelScore = TargetLevelScore[(SelectLevel.LevelNum) - 1 ];
         if (SelectLevel.LevelNum >= PlayerPrefs.GetInt (gameEnum.LevelsUnlocked)) {
             SelectLevel.LevelNum++;
             PlayerPrefs.SetInt (gameEnum.LevelsUnlocked, SelectLevel.LevelNum);
