@@ -100,19 +100,19 @@ public static class Scenes
 	static void SelectLevel()
 	{
 		var select = Obj("SelectLevel").AddComponent<global::SelectLevel>();
-		Cam("Main Camera", null, 0, 0, -500, "MainCamera");
+		Cam("Main Camera", null, 0, 0, -250, "MainCamera");
 		Tex("Next", 0.88f, 0.05f);
 		Tex("Prev", 0.02f, 0.05f);
 		Tex("Home", 0.02f, 0.85f, 96, 96);
 		Tex("Region", 0.35f, 0.85f, 384, 80);
 		select.LevelBg = Obj("LevelBg");
-		// Levels 1 to 4 on the first page; 5 to 10 on the second, 568 to the right.
+		// Levels 1 to 4 on the first page; 5 to 10 on the second, 568 to the right: the camera sees 513 across.
 		for (int i = 1; i <= 10; i++)
 		{
 			int k = i - 5;
-			var level = i <= 4 ? Obj("Level" + i, select.LevelBg.transform, -300 + 200 * (i - 1), 0)
-				: Obj("Level" + i, select.LevelBg.transform, 268 + 300 * (k % 3), 100 - 200 * (k / 3));
-			level.AddComponent<BoxCollider>().size = new Vector3(150, 150, 10);
+			var level = i <= 4 ? Obj("Level" + i, select.LevelBg.transform, -180 + 120 * (i - 1), 0)
+				: Obj("Level" + i, select.LevelBg.transform, 418 + 150 * (k % 3), 60 - 120 * (k / 3));
+			level.AddComponent<BoxCollider>().size = new Vector3(80, 80, 10);
 		}
 	}
 

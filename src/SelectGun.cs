@@ -348,6 +348,7 @@ public class SelectGun : MonoBehaviour
 				if(!UnlockGuns[clickCount] &&  Menu.Money  >= GunCost[clickCount])
 				{
 					Menu.Money-=GunCost[clickCount];
+					PlayerPrefs.SetInt(gameEnum.totmoney,Menu.Money);
 					Buybtn.guiTexture.texture=Resources.Load("Enquip_BT") as Texture2D;								
 					GameObject totalSmoke;
 					totalSmoke = (GameObject)Instantiate(coineffect, new Vector3(0, 1.5f, 1), new Quaternion(0, 0, 0, 0));

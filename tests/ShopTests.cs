@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -17,9 +18,10 @@ public class ShopTests
 		Assert.DoesNotContain("Lock3", bought);
 		Assert.Contains("texture Enquip_BT", bought);
 		Assert.Contains("GunNumber3=true", File.ReadAllText(game.File));
+		Assert.Contains("totmoney=2000", File.ReadAllText(game.File));
 
 		var again = new Session(file: game.File);
-		again.Run("click Play", "wait 2", Next, "wait 0.5", Next, "wait 0.5");
+		Assert.Contains("label 2000\n", again.Run("click Play", "wait 2", Next, "wait 0.5", Next, "wait 0.5"));
 		Assert.Contains("texture Enquip_BT", again.Run("show"));
 		Assert.Contains("scene SelectLevel", again.Run("click Buybtn"));
 		Assert.Equal(2, SelectGun.Guncount);
@@ -58,18 +60,27 @@ public class ShopTests
 		var game = new Session("LevelsUnlocked=6");
 		var shown = game.Run("click Play", "wait 2", "click Buybtn", "wait 0.5", "show");
 		for (int i = 1; i <= 6; i++)
-			Assert.Contains($"\nLevel{i} at", shown);
+			Assert.Equal(i <= 4, OnScreen(shown, i));
 		Assert.DoesNotContain("\nLevel7 at", shown);
 		Assert.Contains("\nNext rect", shown);
 		Assert.DoesNotContain("\nPrev rect", shown);
 		shown = game.Run("click Next", "wait 1.2", "show");
 		Assert.Contains("LevelBg at (-568.0, 0.0, 0.0)", shown);
+		for (int i = 1; i <= 6; i++)
+			Assert.Equal(i > 4, OnScreen(shown, i));
 		Assert.Contains("\nPrev rect", shown);
 		shown = game.Run("click Prev", "wait 1.2", "show");
 		Assert.Contains("LevelBg at (0.0, 0.0, 0.0)", shown);
 		Assert.Contains("scene LevelTarget", game.Run("click Level1"));
 		Assert.Equal(1, SelectLevel.LevelNum);
 		Assert.Equal("Level1", Loading.levelName);
+	}
+
+	/// <summary>Whether show gives the level's point inside the screen; false where the level is not shown.</summary>
+	static bool OnScreen(string shown, int level)
+	{
+		var seen = Regex.Match(shown, $"\nLevel{level} at .* seen at (-?\\d+) (-?\\d+)");
+		return seen.Success && int.Parse(seen.Groups[1].Value) is >= 0 and <= 1280 && int.Parse(seen.Groups[2].Value) is >= 0 and <= 720;
 	}
 
 	[Fact]
