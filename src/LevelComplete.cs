@@ -42,7 +42,7 @@ public class LevelComplete : MonoBehaviour {
 	Hit_Body.zombieCount = 1;
 	DinoTarget.dinokilled =0;
 	Menu.LevelScore = TargetLevelScore[(SelectLevel.LevelNum) - 1 ];
-        if (SelectLevel.LevelNum >= PlayerPrefs.GetInt (gameEnum.LevelsUnlocked)) {
+        if (SelectLevel.LevelNum >= PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) && SelectLevel.LevelNum < 10) {
             SelectLevel.LevelNum++;
             PlayerPrefs.SetInt (gameEnum.LevelsUnlocked, SelectLevel.LevelNum);
         }
@@ -92,9 +92,8 @@ public class LevelComplete : MonoBehaviour {
 	}
 	void  MovementControl (Vector2 position) 
     {
-		SelectLevel.LevelNum++;
-
 		if (Nextbtn.GetScreenRect ().Contains (position)) {
+			SelectLevel.LevelNum++;
 			Loading.levelName = "Level" + SelectLevel.LevelNum;
 			if (SelectLevel.LevelNum >= 10) {
 				Application.LoadLevel ("Menu");

@@ -57,12 +57,14 @@ public class EndTests
 	}
 
 	[Fact]
-	public void AReplayedLevelUnlocksNothing()
+	public void AReplayedLevelUnlocksNothingAndOnlyNextMovesOn()
 	{
-		var game = Complete("LevelsUnlocked=3", 1);
-		Assert.Contains("label Level Score :  500\n", game.Printed);
-		Assert.Contains("LevelsUnlocked=3", File.ReadAllText(game.File));
-		Assert.Contains("scene SelectGun", game.Run("click Nextbtn"));
+		var game = Complete("LevelsUnlocked=10", 8);
+		Assert.Contains("label Level Score :  6000\n", game.Printed);
+		Assert.Contains("LevelsUnlocked=10", File.ReadAllText(game.File));
+		var clicked = game.Run("wait 1", "click Lb", "click Ach", "click Share", "click Nextbtn");
+		Assert.Contains("share:", clicked);
+		Assert.Contains("scene SelectGun", clicked);
 	}
 
 	[Fact]
@@ -71,7 +73,12 @@ public class EndTests
 		var game = Complete("LevelsUnlocked=10", 10);
 		Assert.Contains("label Level Score :  10000\n", game.Printed);
 		Assert.Contains($"totmoney={Menu.Money}", File.ReadAllText(game.File));
+		Assert.Contains("LevelsUnlocked=10", File.ReadAllText(game.File));
+		Assert.Contains("achievement YOUR_ACHIEVEMENT_ID_10: 100%", game.Printed);
 		Assert.Contains("scene Menu", game.Run("click Nextbtn"));
+		var shown = game.Run("click Play", "wait 2", "click Buybtn", "wait 0.5", "show");
+		Assert.Contains("\nLevel10 at", shown);
+		Assert.DoesNotContain("Exception", shown);
 	}
 
 	[Fact]
