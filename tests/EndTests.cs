@@ -72,8 +72,9 @@ public class EndTests
 	{
 		var game = Complete("LevelsUnlocked=10", 10);
 		Assert.Contains("label Level Score :  10000\n", game.Printed);
-		Assert.Contains($"totmoney={Menu.Money}", File.ReadAllText(game.File));
-		Assert.Contains("LevelsUnlocked=10", File.ReadAllText(game.File));
+		var saved = File.ReadAllText(game.File);
+		Assert.Contains($"totmoney={Menu.Money}", saved);
+		Assert.Contains("LevelsUnlocked=10", saved);
 		Assert.Contains("achievement YOUR_ACHIEVEMENT_ID_10: 100%", game.Printed);
 		Assert.Contains("scene Menu", game.Run("click Nextbtn"));
 		var shown = game.Run("click Play", "wait 2", "click Buybtn", "wait 0.5", "show");

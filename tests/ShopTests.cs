@@ -17,8 +17,9 @@ public class ShopTests
 		Assert.Contains("label 2000", bought);
 		Assert.DoesNotContain("Lock3", bought);
 		Assert.Contains("texture Enquip_BT", bought);
-		Assert.Contains("GunNumber3=true", File.ReadAllText(game.File));
-		Assert.Contains("totmoney=2000", File.ReadAllText(game.File));
+		var saved = File.ReadAllText(game.File);
+		Assert.Contains("GunNumber3=true", saved);
+		Assert.Contains("totmoney=2000", saved);
 
 		var again = new Session(file: game.File);
 		Assert.Contains("label 2000\n", again.Run("click Play", "wait 2", Next, "wait 0.5", Next, "wait 0.5"));
