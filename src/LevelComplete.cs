@@ -93,7 +93,8 @@ public class LevelComplete : MonoBehaviour {
 	void  MovementControl (Vector2 position) 
     {
 		if (Nextbtn.GetScreenRect ().Contains (position)) {
-			SelectLevel.LevelNum++;
+			if (SelectLevel.LevelNum < PlayerPrefs.GetInt (gameEnum.LevelsUnlocked))
+				SelectLevel.LevelNum++;
 			Loading.levelName = "Level" + SelectLevel.LevelNum;
 			if (SelectLevel.LevelNum >= 10) {
 				Application.LoadLevel ("Menu");

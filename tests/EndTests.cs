@@ -57,6 +57,16 @@ public class EndTests
 	}
 
 	[Fact]
+	public void AFirstWinOfLevelEightUnlocksNineAndNextGoesToTheShop()
+	{
+		var game = Complete("LevelsUnlocked=8", 8);
+		Assert.Contains("LevelsUnlocked=9", File.ReadAllText(game.File));
+		Assert.Contains("achievement YOUR_ACHIEVEMENT_ID_9: 100%", game.Printed);
+		Assert.DoesNotContain("YOUR_ACHIEVEMENT_ID_10", game.Printed);
+		Assert.Contains("scene SelectGun", game.Run("click Nextbtn"));
+	}
+
+	[Fact]
 	public void AReplayedLevelUnlocksNothingAndOnlyNextMovesOn()
 	{
 		var game = Complete("LevelsUnlocked=10", 8);
