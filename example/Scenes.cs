@@ -239,7 +239,7 @@ public static class Scenes
 		foreach (var clip in new[] { "Walk", "Bite", "Hit", "Run", "Die" })
 			status.dinoanim.AddClip(new AnimationClip(), clip);
 		status.dinoanim.Play("Walk");
-		c.AddComponent<AudioSource>();
+		c.AddComponent<AudioSource>().clip = new AudioClip { name = "hit" };
 		var body = c.AddComponent<BoxCollider>();
 		body.center = new Vector3(0, 1, 0);
 		body.size = new Vector3(2, 2, 4);
@@ -255,6 +255,7 @@ public static class Scenes
 			status.deadbody[i] = Prefab(name + "Dead", "deadbody");
 			status.deadbody[i].AddComponent<Animation>().AddClip(new AnimationClip(), "Die");
 			status.deadbody[i].animation.Play("Die");
+			Engine.objects.Remove(Obj("Head", status.deadbody[i].transform));
 		}
 		return c;
 	}

@@ -61,7 +61,7 @@ public class FPSInputController : MonoBehaviour
     float heathbarwidth; //Holds current health bar width
 
     public static float health; //Holds current health
-    int maxhealth; //Holds maximum health
+    int maxhealth = 100; //Holds maximum health
 
     string TargetTxt;
 
@@ -187,11 +187,9 @@ public class FPSInputController : MonoBehaviour
         if (!Gamepause)
         {
 			Input.multiTouchEnabled = true;
-            foreach (Touch touch in Input.touches)
-            {
-                for (int i = 0; i < Input.touchCount; ++i)
+            for (int i = 0; i < Input.touchCount; ++i)
                 {
-                    if (touch.phase == TouchPhase.Began)
+                    if (Input.GetTouch(i).phase == TouchPhase.Began)
                     {
                         Rect ShootingtouchRect = ShootingBtn.GetScreenRect();
                         if (ShootingtouchRect.Contains(Input.GetTouch(i).position))
@@ -237,7 +235,6 @@ public class FPSInputController : MonoBehaviour
 
                     }
                 }
-            }
 
             // Dragging in the right-half zone aims, and holding in the left-half zone moves.
             Vector2 axisMove = touchAim.OnDragDirection(true);

@@ -105,7 +105,7 @@ public class SelectGun : MonoBehaviour
 		iTween.MoveTo(GUNTEXT.gameObject,iTween.Hash("X",0,"Y",0,"z",2,"time",0.2));
 		
 		iTween.FadeTo(guntext1.gameObject,iTween.Hash("alpha",0.6f,"time",1,"delay",0.5));
-		iTween.MoveTo(Buybtn.gameObject,iTween.Hash ("x",BuybtnPos.x,"y",BuybtnPos.y,"z",BuybtnPos.z,"time",1,"delay",1,"esetype","easeInQuad"));
+		iTween.MoveTo(Buybtn.gameObject,iTween.Hash ("x",BuybtnPos.x,"y",BuybtnPos.y,"z",BuybtnPos.z,"time",1,"delay",1,"easetype","easeInQuad"));
 
 		Buybtn.guiTexture.texture=Resources.Load("Enquip_BT") as Texture2D;
 
@@ -351,7 +351,7 @@ public class SelectGun : MonoBehaviour
 					PlayerPrefs.SetInt(gameEnum.totmoney,Menu.Money);
 					Buybtn.guiTexture.texture=Resources.Load("Enquip_BT") as Texture2D;								
 					GameObject totalSmoke;
-					totalSmoke = (GameObject)Instantiate(coineffect, new Vector3(0, 1.5f, 1), new Quaternion(0, 0, 0, 0));
+					totalSmoke = (GameObject)Instantiate(coineffect, new Vector3(0, 1.5f, 1), Quaternion.identity);
 					UnlockGuns[clickCount]=true;
 					notmoney.gameObject.SetActive(false);
 					Lock[clickCount].gameObject.SetActive(false);

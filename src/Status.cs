@@ -30,6 +30,7 @@ public class Status : MonoBehaviour {
 	private int bulletshitted;
 	private float distance;
 	private bool DeerDie;
+	private bool failstarted;
 	
 	private AS_ActionCamera actioncam;
 		
@@ -114,8 +115,9 @@ public class Status : MonoBehaviour {
 				FPSInputController.helthper -=FPSInputController.helthper/90;
 				
 			}
-			if(FPSInputController.helthper <=2)
+			if(FPSInputController.helthper <=2 && !failstarted)
 			{
+				failstarted = true;
 				StartCoroutine(checkLevelfail());
 				
 			}
@@ -130,8 +132,9 @@ public class Status : MonoBehaviour {
 				FPSInputController.helthper -=FPSInputController.helthper/90;
 			   
 			}
-			if(FPSInputController.helthper <=2  || Target == null)
+			if((FPSInputController.helthper <=2  || Target == null) && !failstarted)
 			{
+				failstarted = true;
 				StartCoroutine(checkLevelfail());
 				
 			}
@@ -140,10 +143,10 @@ public class Status : MonoBehaviour {
 		if((SelectLevel.LevelNum == 5 && gameObject.tag == "Deer")||(SelectLevel.LevelNum == 9 && gameObject.tag == "Deer"))
 		{
 			
-			 // The deer reacts to the player's health: the Hit animation plays while health is
-			 // between 50 and 110 (exclusive). It dies once health is below 10, and DeerDie keeps
-			 // the death from replaying.
-			 if(FPSInputController.helthper >50 && FPSInputController.helthper <110)
+			 // The deer reacts to the player's health: the Hit animation and sound play while health
+			 // is between 50 and 110 (exclusive), started again only once Hit has ended. It dies
+			 // once health is below 10, and DeerDie keeps the death from replaying.
+			 if(FPSInputController.helthper >50 && FPSInputController.helthper <110 && !dinoanim.IsPlaying("Hit"))
 			{
 				GetComponent<AudioSource>().Play();
 				dinoanim.Play("Hit");
@@ -295,9 +298,12 @@ public class Status : MonoBehaviour {
 			}
 
 		}
-		if(gameObject.tag == "Enemy")
+		// Only the top call, on this creature's own transform, starts the cut-away.
+		if(gameObject.tag == "Enemy" && src == transform)
 		{
-			StartCoroutine(waitforfollowbullt());
+			// Run on the action camera: this creature is destroyed at the end of the frame, and
+			// its own coroutines with it.
+			actioncam.StartCoroutine(waitforfollowbullt());
 		}
 						
 	}

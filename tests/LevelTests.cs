@@ -42,6 +42,10 @@ public class LevelTests
 		Assert.Contains("Ammo text \"10/10\"", shown);
 		Assert.Contains("\nGun4 at", shown);
 		Assert.DoesNotContain("\nGun3 at", shown);
+		var held = Session.Find("ShootingBtn").guiTexture.GetScreenRect().center;
+		Input.Feed(held, false, false, new[] { new Touch { position = held, phase = TouchPhase.Stationary }, new Touch { position = new Vector2(960, 360), phase = TouchPhase.Began } });
+		Engine.Frame(1 / 30f);
+		Assert.Contains("Ammo text \"10/10\"", game.Run("show"));
 	}
 
 	[Fact]
@@ -63,7 +67,8 @@ public class LevelTests
 		Assert.DoesNotContain("\nDino1 at", shown);
 		Assert.Contains("Dino1Dead(Clone) at", shown);
 		Assert.Contains("timeScale 0.6", shown);
-		Assert.True(Session.Find("Bcam").camera.enabled);
+		Assert.False(Session.Find("Bcam").camera.enabled);
+		Assert.Equal(0.01f, Session.Find("GunView").camera.nearClipPlane);
 		Assert.Equal(1, DinoTarget.dinokilled);
 	}
 
@@ -93,9 +98,13 @@ public class LevelTests
 
 		game = new Session("LevelsUnlocked=10").Enter(9).Ready();
 		var deer = Session.Find("Deer").animation;
-		game.Run("wait 2.5");
+		game.Run("wait 1.6");
 		Assert.Equal("Hit", deer.playing);
-		game.Run("wait 2");
+		var sound = Session.Find("Deer").audio;
+		sound.played = null;
+		game.Run("wait 0.1");
+		Assert.Null(sound.played);
+		game.Run("wait 2.8");
 		Assert.Equal("Die", deer.playing);
 		Assert.Contains("level fail", game.Run("wait 4"));
 	}

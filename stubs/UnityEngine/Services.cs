@@ -75,6 +75,8 @@ namespace UnityEngine
 			return true;
 		}
 
+		public bool IsPlaying(string name) => playing == name;
+
 		internal override void Cloned() => states = states.ToDictionary(s => s.Key, s => new AnimationState { speed = s.Value.speed });
 	}
 
