@@ -255,7 +255,7 @@ public static class Scenes
 			status.deadbody[i] = Prefab(name + "Dead", "deadbody");
 			status.deadbody[i].AddComponent<Animation>().AddClip(new AnimationClip(), "Die");
 			status.deadbody[i].animation.Play("Die");
-			Engine.objects.Remove(Obj("Head", status.deadbody[i].transform));
+			Prefab("Head").transform.parent = status.deadbody[i].transform;
 		}
 		return c;
 	}

@@ -100,7 +100,7 @@ public class LevelTests
 		var deer = Session.Find("Deer").animation;
 		game.Run("wait 1.6");
 		Assert.Equal("Hit", deer.playing);
-		var sound = Session.Find("Deer").audio;
+		var sound = deer.audio;
 		sound.played = null;
 		game.Run("wait 0.1");
 		Assert.Null(sound.played);
