@@ -211,8 +211,8 @@ public class FPSInputController : MonoBehaviour
 
 
                             Rect GunchangetouchRect = GunChangeBtn.GetScreenRect();
-                        // Switching is ignored unless more than one gun is available.
-                        if (GunchangetouchRect.Contains(Input.GetTouch(i).position)&&SelectGun.Guncount>1 )
+                        // Switching is ignored while the first or second gun is equipped.
+                        if (GunchangetouchRect.Contains(Input.GetTouch(i).position)&&SelectGun.EquippedGun>1 )
                         {
                             gunHanddle.SwitchGun();
                         }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class SelectGun : MonoBehaviour
 {
-	public static int Guncount=0;
+	public static int EquippedGun=0;
 	public static int clickCount=0;
 	public static bool[] UnlockGuns = new bool[5]{true , false , false , false , false};
 	private GUITexture Buybtn;
@@ -46,7 +46,7 @@ public class SelectGun : MonoBehaviour
 	private GUITexture[] Lock=new GUITexture[5];
 	private GUITexture[] Cost=new GUITexture[4];
 	private int[] GunCost = new int[5]{0,5000,10000,15000,20000};
-	public static int GununlockCount;
+	public static int LastUnlockedGun;
 	public GUIStyle prev;
 	public GUIStyle next;
 	// Use this for initialization
@@ -75,7 +75,7 @@ public class SelectGun : MonoBehaviour
 			if(UnlockGuns[i])
 			{
 				Lock[i].gameObject.SetActive(false);
-				GununlockCount=i;
+				LastUnlockedGun=i;
 			}
 			else
 			{
@@ -334,7 +334,7 @@ public class SelectGun : MonoBehaviour
 		{
 		
 			if(Buybtn.GetScreenRect().Contains(position)&& Buybtn.guiTexture.texture.name=="Enquip_BT"){
-				Guncount=clickCount;
+				EquippedGun=clickCount;
 			
 				Application.LoadLevel("SelectLevel");
 				

@@ -16,7 +16,7 @@ public class GunHanddle : MonoBehaviour
 	void Start()
 	{
 		bullets = ClipSize;
-		gun = SelectGun.Guncount;
+		gun = SelectGun.EquippedGun;
 		for (int i = 0; i < Guns.Length; i++)
 			Guns[i].SetActive(i == gun);
 	}

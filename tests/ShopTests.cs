@@ -25,7 +25,7 @@ public class ShopTests
 		Assert.Contains("label 2000\n", again.Run("click Play", "wait 2", Next, "wait 0.5", Next, "wait 0.5"));
 		Assert.Contains("texture Enquip_BT", again.Run("show"));
 		Assert.Contains("scene SelectLevel", again.Run("click Buybtn"));
-		Assert.Equal(2, SelectGun.Guncount);
+		Assert.Equal(2, SelectGun.EquippedGun);
 	}
 
 	[Fact]
@@ -52,7 +52,7 @@ public class ShopTests
 		game.Run("click Home", "click Play", "wait 2");
 		Assert.Equal(0, SelectGun.clickCount);
 		Assert.Contains("scene SelectLevel", game.Run("click Buybtn"));
-		Assert.Equal(0, SelectGun.Guncount);
+		Assert.Equal(0, SelectGun.EquippedGun);
 	}
 
 	[Fact]
