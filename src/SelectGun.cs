@@ -25,13 +25,13 @@ public class SelectGun : MonoBehaviour
 	private Vector3 playBtnPos=new Vector3(0.8150f,0.0500f,2);
 	private Vector3 playBtn1Pos=new Vector3(0.0300f,0.1000f,2);
 	private Vector3 TitlePos=new Vector3(0.3500f,0.8770f,2);
-	private Vector3 levelPos1  = new Vector3(0,0,2);
-	private Vector3 levelPos2  = new Vector3(-30,0,2);
-	private Vector3 levelPos3  = new Vector3(-60,0,2);
-	private Vector3 levelPos4  = new Vector3(-90,0,2);
-	private Vector3 levelPos5  = new Vector3(-120,0,2);
+	private Vector3 gunPos1  = new Vector3(0,0,2);
+	private Vector3 gunPos2  = new Vector3(-30,0,2);
+	private Vector3 gunPos3  = new Vector3(-60,0,2);
+	private Vector3 gunPos4  = new Vector3(-90,0,2);
+	private Vector3 gunPos5  = new Vector3(-120,0,2);
 	private Vector3 HomePos  = new Vector3(0.8800f,0.6500f,1);
-	private int totallevels=5;
+	private int totalguns=5;
 	private int increase=30;
 	
 	private GameObject Costs;
@@ -137,9 +137,9 @@ public class SelectGun : MonoBehaviour
 		void OnGUI()
 		{
 		GUI.Label (new Rect(Screen.width/1.13f,Screen.height/21.93f, 1000, 1000), Menu.Money.ToString(), guiStyle);
-		if (clickCount < totallevels - 1 && GUI.Button (new Rect (Screen.width / 1.22f, Screen.height / 2f, Screen.width / 12, Screen.width / 12), "", next)) {
+		if (clickCount < totalguns - 1 && GUI.Button (new Rect (Screen.width / 1.22f, Screen.height / 2f, Screen.width / 12, Screen.width / 12), "", next)) {
 
-				if(clickCount<5)
+				if(clickCount<totalguns)
 				{
 				clickCount++;
 				}
@@ -156,7 +156,7 @@ public class SelectGun : MonoBehaviour
 
 				if(clickCount==0)
 				{
-					iTween.MoveTo(Guns.gameObject,iTween.Hash("x",levelPos1.x,"y",levelPos1.y,"z",levelPos1.z,"time",0.2));
+					iTween.MoveTo(Guns.gameObject,iTween.Hash("x",gunPos1.x,"y",gunPos1.y,"z",gunPos1.z,"time",0.2));
 					iTween.MoveTo(GUNTEXT.gameObject,iTween.Hash("X",0,"Y",0,"z",2,"time",0.2));
 					iTween.MoveTo(Locks.gameObject,iTween.Hash("x",0,"y",0,"z",2,"time",0.2));
 					iTween.MoveTo(Costs.gameObject,iTween.Hash("x",0,"y",0,"z",2,"time",0.2));
@@ -172,7 +172,7 @@ public class SelectGun : MonoBehaviour
 				}
 				if(clickCount==1)
 				{
-					iTween.MoveTo(Guns.gameObject,iTween.Hash("x",levelPos2.x,"y",levelPos2.y,"z",levelPos2.z,"time",0.2));
+					iTween.MoveTo(Guns.gameObject,iTween.Hash("x",gunPos2.x,"y",gunPos2.y,"z",gunPos2.z,"time",0.2));
 					iTween.MoveTo(GUNTEXT.gameObject,iTween.Hash("X",-30,"Y",0,"z",2,"time",0.2));
 					iTween.MoveTo(Locks.gameObject,iTween.Hash("x",-30,"y",0,"z",2,"time",0.2));
 					iTween.MoveTo(Costs.gameObject,iTween.Hash("x",-30,"y",0,"z",2,"time",0.2));
@@ -187,7 +187,7 @@ public class SelectGun : MonoBehaviour
 				}
 				if(clickCount==2)
 				{
-					iTween.MoveTo(Guns.gameObject,iTween.Hash("x",levelPos3.x,"y",levelPos3.y,"z",levelPos3.z,"time",0.2));
+					iTween.MoveTo(Guns.gameObject,iTween.Hash("x",gunPos3.x,"y",gunPos3.y,"z",gunPos3.z,"time",0.2));
 					iTween.MoveTo(GUNTEXT.gameObject,iTween.Hash("X",-60,"Y",0,"z",2,"time",0.2));
 					iTween.MoveTo(Locks.gameObject,iTween.Hash("x",-60,"y",0,"z",2,"time",0.2));
 					iTween.MoveTo(Costs.gameObject,iTween.Hash("x",-60,"y",0,"z",2,"time",0.2));
@@ -203,7 +203,7 @@ public class SelectGun : MonoBehaviour
 				if(clickCount==3)
 				{
 
-					iTween.MoveTo(Guns.gameObject,iTween.Hash("x",levelPos4.x,"y",levelPos4.y,"z",levelPos4.z,"time",0.2));
+					iTween.MoveTo(Guns.gameObject,iTween.Hash("x",gunPos4.x,"y",gunPos4.y,"z",gunPos4.z,"time",0.2));
 					iTween.MoveTo(GUNTEXT.gameObject,iTween.Hash("X",-90,"Y",0,"z",2,"time",0.2));
 					iTween.MoveTo(Locks.gameObject,iTween.Hash("x",-90,"y",0,"z",2,"time",0.2));
 					iTween.MoveTo(Costs.gameObject,iTween.Hash("x",-90,"y",0,"z",2,"time",0.2));
@@ -218,7 +218,7 @@ public class SelectGun : MonoBehaviour
 				}
 				if(clickCount==4)
 				{
-					iTween.MoveTo(Guns.gameObject,iTween.Hash("x",levelPos5.x,"y",levelPos5.y,"z",levelPos5.z,"time",0.3));
+					iTween.MoveTo(Guns.gameObject,iTween.Hash("x",gunPos5.x,"y",gunPos5.y,"z",gunPos5.z,"time",0.3));
 					iTween.MoveTo(GUNTEXT.gameObject,iTween.Hash("X",-120,"Y",0,"z",2,"time",0.2));
 					iTween.MoveTo(Locks.gameObject,iTween.Hash("x",-120,"y",0,"z",2,"time",0.2));
 					iTween.MoveTo(Costs.gameObject,iTween.Hash("x",-120,"y",0,"z",2,"time",0.2));
@@ -247,7 +247,7 @@ public class SelectGun : MonoBehaviour
 						if(clickCount==0)
 						{
 
-							iTween.MoveTo(Guns.gameObject,iTween.Hash("x",levelPos1.x,"y",levelPos1.y,"z",levelPos1.z,"time",0.2));
+							iTween.MoveTo(Guns.gameObject,iTween.Hash("x",gunPos1.x,"y",gunPos1.y,"z",gunPos1.z,"time",0.2));
 							iTween.MoveTo(GUNTEXT.gameObject,iTween.Hash("X",0,"Y",0,"z",2,"time",0.2));
 							iTween.MoveTo(Locks.gameObject,iTween.Hash("x",0,"y",0,"z",2,"time",0.2));
 							iTween.MoveTo(Costs.gameObject,iTween.Hash("x",0,"y",0,"z",2,"time",0.2));
@@ -263,7 +263,7 @@ public class SelectGun : MonoBehaviour
 					}
 						if(clickCount ==1)
 						{
-							iTween.MoveTo(Guns.gameObject,iTween.Hash("x",levelPos2.x,"y",levelPos2.y,"z",levelPos2.z,"time",0.2));
+							iTween.MoveTo(Guns.gameObject,iTween.Hash("x",gunPos2.x,"y",gunPos2.y,"z",gunPos2.z,"time",0.2));
 							iTween.MoveTo(GUNTEXT.gameObject,iTween.Hash("X",-30,"Y",0,"z",2,"time",0.2));
 							iTween.MoveTo(Locks.gameObject,iTween.Hash("x",-30,"y",0,"z",2,"time",0.2));
 							iTween.MoveTo(Costs.gameObject,iTween.Hash("x",-30,"y",0,"z",2,"time",0.2));
@@ -278,7 +278,7 @@ public class SelectGun : MonoBehaviour
 						}
 						if(clickCount ==2)
 						{
-							iTween.MoveTo(Guns.gameObject,iTween.Hash("x",levelPos3.x,"y",levelPos3.y,"z",levelPos3.z,"time",0.2));
+							iTween.MoveTo(Guns.gameObject,iTween.Hash("x",gunPos3.x,"y",gunPos3.y,"z",gunPos3.z,"time",0.2));
 							iTween.MoveTo(GUNTEXT.gameObject,iTween.Hash("X",-60,"Y",0,"z",2,"time",0.2));
 							iTween.MoveTo(Locks.gameObject,iTween.Hash("x",-60,"y",0,"z",2,"time",0.2));
 							iTween.MoveTo(Costs.gameObject,iTween.Hash("x",-60,"y",0,"z",2,"time",0.2));
@@ -293,7 +293,7 @@ public class SelectGun : MonoBehaviour
 						}
 						if(clickCount ==3)
 						{
-							iTween.MoveTo(Guns.gameObject,iTween.Hash("x",levelPos4.x,"y",levelPos4.y,"z",levelPos4.z,"time",0.2));
+							iTween.MoveTo(Guns.gameObject,iTween.Hash("x",gunPos4.x,"y",gunPos4.y,"z",gunPos4.z,"time",0.2));
 							iTween.MoveTo(GUNTEXT.gameObject,iTween.Hash("X",-90,"Y",0,"z",2,"time",0.2));
 							iTween.MoveTo(Locks.gameObject,iTween.Hash("x",-90,"y",0,"z",2,"time",0.2));
 							iTween.MoveTo(Costs.gameObject,iTween.Hash("x",-90,"y",0,"z",2,"time",0.2));
@@ -308,7 +308,7 @@ public class SelectGun : MonoBehaviour
 						}
 						if(clickCount ==4)
 						{
-							iTween.MoveTo(Guns.gameObject,iTween.Hash("x",levelPos5.x,"y",levelPos5.y,"z",levelPos5.z,"time",0.2));
+							iTween.MoveTo(Guns.gameObject,iTween.Hash("x",gunPos5.x,"y",gunPos5.y,"z",gunPos5.z,"time",0.2));
 							iTween.MoveTo(GUNTEXT.gameObject,iTween.Hash("X",-120,"Y",0,"z",2,"time",0.2));
 							iTween.MoveTo(Locks.gameObject,iTween.Hash("x",-120,"y",0,"z",2,"time",0.2));
 							iTween.MoveTo(Costs.gameObject,iTween.Hash("x",-120,"y",0,"z",2,"time",0.2));

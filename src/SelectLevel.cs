@@ -60,7 +60,7 @@ public class SelectLevel : MonoBehaviour
 				ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 
 				if (Physics.Raycast (ray, out hit)) {
-						for (int i=1; i<=10; i++) {
+						for (int i=1; i<=Levels.Length; i++) {
 								if (hit.transform.name == "Level" + i) {
 										Loading.levelName = "Level" + i;
 										LevelNum=i;
