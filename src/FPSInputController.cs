@@ -155,7 +155,7 @@ public class FPSInputController : MonoBehaviour
         // With health 50 of 100 on a 1200-pixel screen, the width is 200 * 0.5 = 100. When
         // maxhealth is 0, health is clamped to 0 before maxhealth becomes 1, so the division never
         // divides by zero.
-        heathbarwidth = (Screen.width / 6) * (health / (float)maxhealth);
+        heathbarwidth = (Screen.width / 6) * (health / maxhealth);
 
     }
 
@@ -182,7 +182,7 @@ public class FPSInputController : MonoBehaviour
         // so they still respond while the touch loop below is skipped.
         if (Input.GetMouseButtonDown(0))
         {
-            MovingControls((Vector2)Input.mousePosition);
+            MovingControls(Input.mousePosition);
         }
         if (!Gamepause)
         {
@@ -191,44 +191,38 @@ public class FPSInputController : MonoBehaviour
                 {
                     if (Input.GetTouch(i).phase == TouchPhase.Began)
                     {
-                        Rect ShootingtouchRect = ShootingBtn.GetScreenRect();
-                        if (ShootingtouchRect.Contains(Input.GetTouch(i).position))
+                        if (ShootingBtn.GetScreenRect().Contains(Input.GetTouch(i).position))
                         {
                             gunHanddle.Shoot();
                         }
 
-                        Rect AimtouchRect = ZommingBtn.GetScreenRect();
-                        if (AimtouchRect.Contains(Input.GetTouch(i).position))
+                        if (ZommingBtn.GetScreenRect().Contains(Input.GetTouch(i).position))
                         {
                             gunHanddle.Zoom ();
                         }
 
-                        Rect ReloadtouchRect = BulletReloadBtn.GetScreenRect();
-                        if (ReloadtouchRect.Contains(Input.GetTouch(i).position))
+                        if (BulletReloadBtn.GetScreenRect().Contains(Input.GetTouch(i).position))
                         {
                             gunHanddle.Reload();
                         }
 
 
-                            Rect GunchangetouchRect = GunChangeBtn.GetScreenRect();
                         // Switching is ignored while the first or second gun is equipped.
-                        if (GunchangetouchRect.Contains(Input.GetTouch(i).position)&&SelectGun.EquippedGun>1 )
+                        if (GunChangeBtn.GetScreenRect().Contains(Input.GetTouch(i).position)&&SelectGun.EquippedGun>1 )
                         {
                             gunHanddle.SwitchGun();
                         }
 
-                        Rect touchRect = PuaseButton.GetScreenRect();
-                        if (touchRect.Contains(Input.GetTouch(i).position))
+                        if (PuaseButton.GetScreenRect().Contains(Input.GetTouch(i).position))
                         {
                             PausePage.gameObject.SetActive(true);
                             Debug.Log("inside");
                             Time.timeScale = 0;
                         }
 
-                        Rect More_games = More_BT.GetScreenRect();
                         // Only counts while the button is active, because its rectangle is tested
                         // even when the page is hidden.
-                        if (More_games.Contains(Input.GetTouch(i).position) && More_BT.gameObject.activeInHierarchy)
+                        if (More_BT.GetScreenRect().Contains(Input.GetTouch(i).position) && More_BT.gameObject.activeInHierarchy)
                         {
                             Debug.Log("more games");
                         }
@@ -237,9 +231,7 @@ public class FPSInputController : MonoBehaviour
                 }
 
             // Dragging in the right-half zone aims, and holding in the left-half zone moves.
-            Vector2 axisMove = touchAim.OnDragDirection(true);
-            
-            FPSmotor.Aim(axisMove);
+            FPSmotor.Aim(touchAim.OnDragDirection(true));
             Vector2 axisTouchMove = touchMove.OnTouchDirection(false);
             FPSmotor.Move(new Vector3(axisTouchMove.x, 0, axisTouchMove.y));
             FPSmotor.Jump(Input.GetButton("Jump"));
@@ -260,14 +252,11 @@ public class FPSInputController : MonoBehaviour
 
     string timeconverting(int tottim)
     {
-        int sec, minute;
-
         // Abs keeps negative totals from printing minus signs: 125 gives "02:05", and -5 gives
         // "00:05".
-        sec = Math.Abs(tottim % 60); 
-        minute = Math.Abs(tottim / 60); 
-        string disp = string.Format("{0:00}:{1:00}", minute, sec);
-        return disp;
+        int sec = Math.Abs(tottim % 60);
+        int minute = Math.Abs(tottim / 60);
+        return string.Format("{0:00}:{1:00}", minute, sec);
 
     }
 
@@ -316,12 +305,12 @@ public class FPSInputController : MonoBehaviour
         myStyle.fontSize = Screen.width / 50;
 
         // Time.time stops while timeScale is 0, so the countdown freezes during pause.
-        float startTim = Time.time - startTime;
+        float elapsedTime = Time.time - startTime;
 
         // With a target of 90 s and 30.4 s elapsed, this rounds to 60 and shows "01:00".
-        totalTime = (int)Mathf.Round(initTime - startTim);
+        totalTime = (int)Mathf.Round(initTime - elapsedTime);
 
-        restSeconds = countDownSeconds - startTim;
+        restSeconds = countDownSeconds - elapsedTime;
         roundedRestSeconds = Mathf.CeilToInt(restSeconds);
 
         text = timeconverting(roundedRestSeconds);

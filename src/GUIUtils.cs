@@ -31,8 +31,8 @@ public class GUIUtils : MonoBehaviour {
         float screenwidth = 1280;
         float screenheight = 480;
         GUITexture button = GameObject.Find (buttonName).guiTexture;
-        float buttonwidth = (GameObject.Find (buttonName).guiTexture).pixelInset.width;
-        float buttonheight = (GameObject.Find (buttonName).guiTexture).pixelInset.height;
+        float buttonwidth = button.pixelInset.width;
+        float buttonheight = button.pixelInset.height;
         xfun (buttonwidth, buttonheight);
         xdashfun (buttonwidth, screenwidth, screenheight);
         ydashfun (screenheight, xdashval);

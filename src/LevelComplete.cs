@@ -41,7 +41,7 @@ public class LevelComplete : MonoBehaviour {
 	Menu.frommenu = false;
 	Hit_Body.zombieCount = 1;
 	DinoTarget.dinokilled =0;
-	Menu.LevelScore = TargetLevelScore[(SelectLevel.LevelNum) - 1 ];
+	Menu.LevelScore = TargetLevelScore[SelectLevel.LevelNum - 1];
         if (SelectLevel.LevelNum >= PlayerPrefs.GetInt (gameEnum.LevelsUnlocked) && SelectLevel.LevelNum < 10) {
             SelectLevel.LevelNum++;
             PlayerPrefs.SetInt (gameEnum.LevelsUnlocked, SelectLevel.LevelNum);
@@ -174,7 +174,7 @@ public class LevelComplete : MonoBehaviour {
 	
    void loadadd()
 	{
-		GameObject ex = Instantiate(Explode,Explodepos.transform.position,Explodepos.transform.rotation) as GameObject;
+		Instantiate(Explode,Explodepos.transform.position,Explodepos.transform.rotation);
 	}
 	
 	IEnumerator  wait ()

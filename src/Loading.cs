@@ -19,7 +19,7 @@ public class Loading : MonoBehaviour {
 		float progress = Application.GetStreamProgressForLevel (levelName);
 		if ( min <= progress)
 			min++;
-	if (Application.GetStreamProgressForLevel (levelName) == 1)
+	if (progress == 1)
 		{
 			StartCoroutine(wait());
 		}

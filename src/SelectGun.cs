@@ -350,8 +350,7 @@ public class SelectGun : MonoBehaviour
 					Menu.Money-=GunCost[clickCount];
 					PlayerPrefs.SetInt(gameEnum.totmoney,Menu.Money);
 					Buybtn.guiTexture.texture=Resources.Load("Enquip_BT") as Texture2D;								
-					GameObject totalSmoke;
-					totalSmoke = (GameObject)Instantiate(coineffect, new Vector3(0, 1.5f, 1), Quaternion.identity);
+					GameObject totalSmoke = (GameObject)Instantiate(coineffect, new Vector3(0, 1.5f, 1), Quaternion.identity);
 					UnlockGuns[clickCount]=true;
 					notmoney.gameObject.SetActive(false);
 					Lock[clickCount].gameObject.SetActive(false);

@@ -190,7 +190,7 @@ public class Status : MonoBehaviour {
 		if (deadbody.Length > 0 && index >= 0 && index < deadbody.Length)
 		{
 			GameObject clone = (GameObject)Instantiate(deadbody[index], transform.position,  transform.rotation);
-		    actioncam = ((AS_ActionCamera)FindObjectOfType(typeof(AS_ActionCamera)));
+		    actioncam = (AS_ActionCamera)FindObjectOfType(typeof(AS_ActionCamera));
 			actioncam.ObjectTarget = clone.gameObject;
 			
 			CopyTransformsRecurse(transform, clone);
