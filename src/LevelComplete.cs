@@ -62,7 +62,6 @@ public class LevelComplete : MonoBehaviour {
 		StartCoroutine(wait());
 
 		Menu.TimeScore =Random.Range(100, 500);
-		Menu.HeadScore = Menu.HeadScore;
 		
 		Menu.TotalScore = Menu.TotalScore + Menu.LevelScore + Menu.TimeScore +Menu.HeadScore;
 		

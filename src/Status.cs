@@ -164,9 +164,6 @@ public class Status : MonoBehaviour {
 		{
 			Speed = Speed / 3;
 		}
-		else{
-			Speed = Speed;
-		}
 		
 		if (Target && !LevelFail.islevelfail)
 		{
